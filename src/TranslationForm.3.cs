@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using System.Data.SqlClient;
+using Edidev.FrameworkEDIx64;
 
 namespace Tran837X223A2
 {
@@ -9,6 +11,21 @@ namespace Tran837X223A2
     {
         #region WindowsControle
 
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Button btnTranslate;
+        private System.Windows.Forms.TextBox txtEdiFile;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Button btnEdifile;
+        private System.Windows.Forms.Button btnViewTables;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Button btnDelRec;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Button btnTranFolder;
+
+        public TranslationForm()
+        {
+            InitializeComponent();
+        }
 
         protected override void Dispose(bool disposing)
         {
@@ -163,6 +180,44 @@ namespace Tran837X223A2
                 btnTranslate.Enabled = true;
                 btnTranFolder.Enabled = false;
             }
+        }
+
+        /// <summary>
+        /// Translates the file named in the text box, then reports "Done".
+        /// </summary>
+        private void btnTranslate_Click(object sender, EventArgs e)
+        {
+            ediDocument oEdiDoc = new ediDocument();
+            Proc_Translate_837X223_To_Database(ref oEdiDoc, txtEdiFile.Text);
+
+            MessageBox.Show("Done");
+        }
+
+        /// <summary>
+        /// Lets the user pick a folder, starting from the path in the text box, and translates
+        /// each EDI file in it (the kinds the file dialog lists), then reports "Done". A cancelled
+        /// dialog translates nothing.
+        /// </summary>
+        private void btnTranFolder_Click(object sender, EventArgs e)
+        {
+            FolderBrowserDialog oFolderBrowserDialog = new FolderBrowserDialog();
+            oFolderBrowserDialog.SelectedPath = txtEdiFile.Text;
+            if (oFolderBrowserDialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+
+            foreach (string sEdiPathFile in Directory.GetFiles(oFolderBrowserDialog.SelectedPath))
+            {
+                string sExtension = Path.GetExtension(sEdiPathFile).ToUpper();
+                if (sExtension == ".X12" || sExtension == ".EDI" || sExtension == ".TXT" || sExtension == ".DAT")
+                {
+                    ediDocument oEdiDoc = new ediDocument();
+                    Proc_Translate_837X223_To_Database(ref oEdiDoc, sEdiPathFile);
+                }
+            }
+
+            MessageBox.Show("Done");
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 
@@ -7,6 +8,23 @@ namespace Tran837X223A2
 {
     public partial class TranslationForm : Form
     {
+        private SqlConnection oConnection;
+        private string sConnection = ConfigurationManager.ConnectionStrings["Tran837X223A2"].ConnectionString;
+
+        private SqlDataAdapter oDaInterchange = new SqlDataAdapter();
+        private SqlDataAdapter oDaFuncGroup = new SqlDataAdapter();
+        private SqlDataAdapter oDaHeader = new SqlDataAdapter();
+        private SqlDataAdapter oDaInfoSource = new SqlDataAdapter();
+        private SqlDataAdapter oDaSubscriber = new SqlDataAdapter();
+        private SqlDataAdapter oDaDependent = new SqlDataAdapter();
+        private SqlDataAdapter oDaClaims = new SqlDataAdapter();
+        private SqlDataAdapter oDaClaimsHi = new SqlDataAdapter();
+        private SqlDataAdapter oDaOtherSubscriberInfo = new SqlDataAdapter();
+        private SqlDataAdapter oDaServiceLine = new SqlDataAdapter();
+        private SqlDataAdapter oDaServiceLineAdj = new SqlDataAdapter();
+
+        private int nInterchangeKey, nFunctionalGroupKey, nHeaderkey, nInfoSourcekey, nSubscriberkey, nDependentkey;
+        private int nClaimskey, nClaimsHikey, nOtherSubscriberInfokey, nServiceLinekey, nServiceLineAdjkey;
 
         /// <summary>
         /// Walks every segment of one 837 file and writes it into the inbound tables in file order.
