@@ -75,6 +75,7 @@ class Session
     public Session(TcpClient oClient)
     {
         this.oClient = oClient;
+        oClient.NoDelay = true;
         oStream = oClient.GetStream();
     }
 
@@ -147,10 +148,14 @@ class Session
         {
             int nLength = Math.Min(PacketSize - 8, bPayload.Length - nOffset);
             bool bLast = nOffset + nLength == bPayload.Length;
-            int nTotal = nLength + 8;
-            byte[] bHeader = { 0x04, (byte)(bLast ? 0x01 : 0x00), (byte)(nTotal >> 8), (byte)nTotal, 0, 0, nPacket++, 0 };
-            oStream.Write(bHeader, 0, 8);
-            oStream.Write(bPayload, nOffset, nLength);
+            byte[] bPacket = new byte[nLength + 8];
+            bPacket[0] = 0x04;
+            bPacket[1] = (byte)(bLast ? 0x01 : 0x00);
+            bPacket[2] = (byte)(bPacket.Length >> 8);
+            bPacket[3] = (byte)bPacket.Length;
+            bPacket[6] = nPacket++;
+            Array.Copy(bPayload, nOffset, bPacket, 8, nLength);
+            oStream.Write(bPacket, 0, bPacket.Length);
             nOffset += nLength;
         }
         while (nOffset < bPayload.Length);
