@@ -37,7 +37,7 @@ namespace Tran837X223A2.Tests
                 oForm.Close();
             });
 
-            typeof(TranslationForm).Assembly.EntryPoint.Invoke(null, null);
+            Ui.Run(() => typeof(TranslationForm).Assembly.EntryPoint.Invoke(null, null));
 
             Assert.Equal("Translates an X12 837 5010X223A2 EDI file into a SQL Database", sTitle);
             Assert.False(bTranslate);
@@ -51,7 +51,7 @@ namespace Tran837X223A2.Tests
             {
                 oForm.Show();
                 Ui.AnswerDialog(oDialog => Ui.Press(oDialog, "Cancel"));
-                ((Button)oForm.Controls["btnEdifile"]).PerformClick();
+                Ui.Click(oForm, "btnEdifile");
                 Assert.Equal("", oForm.Controls["txtEdiFile"].Text);
                 Assert.False(oForm.Controls["btnTranslate"].Enabled);
                 Assert.True(oForm.Controls["btnTranFolder"].Enabled);
@@ -122,7 +122,7 @@ namespace Tran837X223A2.Tests
 
                 // A cancelled folder dialog translates nothing.
                 Ui.AnswerDialog(oDialog => Ui.Press(oDialog, "Cancel"));
-                ((Button)oForm.Controls["btnTranFolder"]).PerformClick();
+                Ui.Click(oForm, "btnTranFolder");
                 Assert.Empty(oDb.Rows("InterchangeInbound").Rows);
 
                 Ui.ClickAndConfirm(oForm, "btnTranFolder", oDialog => Ui.Press(oDialog, "OK"));
@@ -153,8 +153,8 @@ namespace Tran837X223A2.Tests
             using (TranslationForm oForm = new TranslationForm())
             {
                 oForm.Show();
-                ((Button)oForm.Controls["btnViewTables"]).PerformClick();
-                ((Button)oForm.Controls["btnViewTables"]).PerformClick();
+                Ui.Click(oForm, "btnViewTables");
+                Ui.Click(oForm, "btnViewTables");
 
                 frmViewTables[] oViews = Application.OpenForms.OfType<frmViewTables>().ToArray();
                 Assert.Equal(2, oViews.Length);

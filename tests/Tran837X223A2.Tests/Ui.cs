@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,6 +10,8 @@ namespace Tran837X223A2.Tests
     public static class Ui
     {
         public static readonly string Data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+
+        private static readonly List<Timer> oPending = new List<Timer>();
 
         /// <summary>
         /// Answers the next open window that matches, from a WinForms timer, so that it runs inside
@@ -27,6 +30,29 @@ namespace Tran837X223A2.Tests
                 }
             };
             oTimer.Start();
+            oPending.Add(oTimer);
+        }
+
+        /// <summary>
+        /// Runs what the user does, then drops the answers it left unused, so that a failed step
+        /// leaves none behind for the next test.
+        /// </summary>
+        public static void Run(Action fStep)
+        {
+            try
+            {
+                fStep();
+            }
+            finally
+            {
+                oPending.ForEach(oTimer => oTimer.Dispose());
+                oPending.Clear();
+            }
+        }
+
+        public static void Click(Form oForm, string sButton)
+        {
+            Run(((Button)oForm.Controls[sButton]).PerformClick);
         }
 
         public static void AnswerDialog(Action<Form> fAnswer)
@@ -58,7 +84,7 @@ namespace Tran837X223A2.Tests
                     fAnswerDialog(oDialog);
                 });
             }
-            ((Button)oForm.Controls[sButton]).PerformClick();
+            Click(oForm, sButton);
         }
 
         /// <summary>Picks a file with "...": types its path in the open dialog and presses Open.</summary>
@@ -69,7 +95,7 @@ namespace Tran837X223A2.Tests
                 Find<ComboBox>(oDialog, oBox => oBox.GetType() == typeof(ComboBox) && oBox.DropDownStyle == ComboBoxStyle.DropDown).Text = sPath;
                 Press(oDialog, "Open");
             });
-            ((Button)oForm.Controls["btnEdifile"]).PerformClick();
+            Click(oForm, "btnEdifile");
         }
 
         /// <summary>Opens the main window, picks the file and translates it.</summary>
