@@ -1,7 +1,6 @@
 // Stand-in for the EDI library's ediDocument (Edidev.FrameworkEDIx64), which cannot be had here.
 // It holds only what Tran837X223A2 calls: LoadEdi reads an X12 837 institutional file and
 // FirstDataSegment starts the walk through its segments.
-using System.Collections.Generic;
 using System.IO;
 
 namespace Edidev.FrameworkEDIx64
@@ -28,7 +27,8 @@ namespace Edidev.FrameworkEDIx64
             char cComponent = sText[nIsa16 + 1];
             char cTerminator = sText[nIsa16 + 2];
 
-            List<ediDataSegment> oSegments = new List<ediDataSegment>();
+            FirstDataSegment = null;
+            ediDataSegment oLast = null;
             ediLoopTracker oLoops = new ediLoopTracker();
             foreach (string sRaw in sText.Substring(nStart).Split(cTerminator))
             {
@@ -39,13 +39,16 @@ namespace Edidev.FrameworkEDIx64
                 }
                 ediDataSegment oSegment = new ediDataSegment(sSegment.Split(cElement), cComponent);
                 oLoops.Place(oSegment);
-                if (oSegments.Count > 0)
+                if (oLast == null)
                 {
-                    oSegments[oSegments.Count - 1].NextSegment = oSegment;
+                    FirstDataSegment = oSegment;
                 }
-                oSegments.Add(oSegment);
+                else
+                {
+                    oLast.NextSegment = oSegment;
+                }
+                oLast = oSegment;
             }
-            FirstDataSegment = oSegments.Count > 0 ? oSegments[0] : null;
         }
     }
 }
