@@ -69,17 +69,17 @@ namespace Tran837X223A2.Tests
         {
             Ui.Translate("all_loops.x12");
 
-            DataRow oInterchange = oDb.Rows("InterchangeInbound").Rows.Cast<DataRow>().Single();
-            DataRow oGroup = oDb.Rows("FunctionalGroupInbound").Rows.Cast<DataRow>().Single();
-            DataRow oHeader = oDb.Rows("In_837X223_Header").Rows.Cast<DataRow>().Single();
-            DataRow oInfoSource = oDb.Rows("In_837X223_InfoSource").Rows.Cast<DataRow>().Single();
+            DataRow oInterchange = oDb.Single("InterchangeInbound");
+            DataRow oGroup = oDb.Single("FunctionalGroupInbound");
+            DataRow oHeader = oDb.Single("In_837X223_Header");
+            DataRow oInfoSource = oDb.Single("In_837X223_InfoSource");
             DataRow[] oSubscribers = oDb.Rows("In_837X223_Subscriber").Select("", "Subscriberkey");
-            DataRow oDependent = oDb.Rows("In_837X223_Dependent").Rows.Cast<DataRow>().Single();
+            DataRow oDependent = oDb.Single("In_837X223_Dependent");
             DataRow[] oClaims = oDb.Rows("In_837X223_Claims").Select("", "Claimskey");
             DataRow[] oClaimsHi = oDb.Rows("In_837X223_Claims_HI").Select();
-            DataRow oOther = oDb.Rows("In_837X223_OtherSubscriberInfo").Rows.Cast<DataRow>().Single();
+            DataRow oOther = oDb.Single("In_837X223_OtherSubscriberInfo");
             DataRow[] oLines = oDb.Rows("In_837X223_ServiceLine").Select("", "ServiceLinekey");
-            DataRow oAdjustment = oDb.Rows("In_837X223_ServiceLineAdj").Rows.Cast<DataRow>().Single();
+            DataRow oAdjustment = oDb.Single("In_837X223_ServiceLineAdj");
 
             Assert.Equal("000000101", oInterchange["ISA13_ControlNumber"]);
             Assert.Equal("1", oInterchange["IEA01_NoOfIncludedFuncGroups"]);

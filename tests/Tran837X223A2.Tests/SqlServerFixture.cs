@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Tran837X223A2.Tests
@@ -55,6 +56,12 @@ namespace Tran837X223A2.Tests
                 da.Fill(oTable);
             }
             return oTable;
+        }
+
+        /// <summary>The one row a table holds.</summary>
+        public DataRow Single(string sTable)
+        {
+            return Rows(sTable).Rows.Cast<DataRow>().Single();
         }
 
         public void Empty()

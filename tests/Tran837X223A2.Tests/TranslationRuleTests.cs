@@ -20,11 +20,6 @@ namespace Tran837X223A2.Tests
             Ui.Translate("all_loops.x12");
         }
 
-        private DataRow Single(string sTable)
-        {
-            return oDb.Rows(sTable).Rows.Cast<DataRow>().Single();
-        }
-
         private DataRow[] Claims()
         {
             return oDb.Rows("In_837X223_Claims").Select("", "Claimskey");
@@ -82,7 +77,7 @@ namespace Tran837X223A2.Tests
         public void PerPairs_GoToTheChannelTheirQualifierNames()
         {
             // PER*IC*JANE CONTACT*TE*5551234567*EX*123*EM*JANE@EXAMPLE.COM
-            DataRow oHeader = Single("In_837X223_Header");
+            DataRow oHeader = oDb.Single("In_837X223_Header");
             Assert.Equal("JANE CONTACT", oHeader["PER02_SubmitterContactName"]);
             Assert.Equal("5551234567", oHeader["PER0X_SubmitterPhoneNo"]);
             Assert.Equal("123", oHeader["PER0X_SubmitterPhoneExtNo"]);
@@ -90,7 +85,7 @@ namespace Tran837X223A2.Tests
             Assert.Equal("", oHeader["PER0X_SubmitterFaxNo"]);
 
             // PER*IC*BILL CONTACT*FX*5559990000*TE*5558880000
-            DataRow oInfoSource = Single("In_837X223_InfoSource");
+            DataRow oInfoSource = oDb.Single("In_837X223_InfoSource");
             Assert.Equal("5559990000", oInfoSource["PER0X_BillingProviderFaxNo"]);
             Assert.Equal("5558880000", oInfoSource["PER0X_BillingProviderPhoneNo"]);
             Assert.Equal("", oInfoSource["PER0X_BillingProviderPhoneExtNo"]);
@@ -118,11 +113,11 @@ namespace Tran837X223A2.Tests
             // DTP*999, REF*XX (claim) and REF*G2 (billing provider) write nothing.
             Assert.DoesNotContain("20000101", oClaim.ItemArray);
             Assert.DoesNotContain("NOTSTORED", oClaim.ItemArray);
-            DataRow oInfoSource = Single("In_837X223_InfoSource");
+            DataRow oInfoSource = oDb.Single("In_837X223_InfoSource");
             Assert.Equal("123456789", oInfoSource["REF02_BillingProviderEmployerId"]);
             Assert.DoesNotContain("NOTSTORED", oInfoSource.ItemArray);
 
-            DataRow oOther = Single("In_837X223_OtherSubscriberInfo");
+            DataRow oOther = oDb.Single("In_837X223_OtherSubscriberInfo");
             Assert.Equal("900.00", oOther["AMT02_PayorAmountPaid"]);
             Assert.Equal("80.00", oOther["AMT02_NonCoveredChargedAmount"]);
             Assert.Equal("70.00", oOther["AMT02_RemainingPatientLiability"]);
@@ -158,7 +153,7 @@ namespace Tran837X223A2.Tests
         public void SubscriberWithoutPatientLoop_GivesItsClaimNoPatientKey()
         {
             DataRow[] oClaims = Claims();
-            Assert.Equal((int)Single("In_837X223_Dependent")["Dependentkey"], (int)oClaims[0]["Dependentkey"]);
+            Assert.Equal((int)oDb.Single("In_837X223_Dependent")["Dependentkey"], (int)oClaims[0]["Dependentkey"]);
             Assert.Equal(0, (int)oClaims[1]["Dependentkey"]);
         }
 
@@ -175,7 +170,7 @@ namespace Tran837X223A2.Tests
             DataRow oLine = FirstServiceLine();
             Assert.Equal(sParts, new[] { "01_ProductServiceIdQlfr", "02_ProcedureCode", "03_ProcedureModifier1", "04_ProcedureModifier2", "05_ProcedureModifier3", "06_ProcedureModifier4", "07_ServiceDescription" }
                 .Select(sColumn => oLine["SV202_" + sColumn]));
-            DataRow oAdjustment = Single("In_837X223_ServiceLineAdj");
+            DataRow oAdjustment = oDb.Single("In_837X223_ServiceLineAdj");
             Assert.Equal(sParts, new[] { "01_ProductServiceIdQlfr", "02_ProcedureCode", "03_ProcedureModifier1", "04_ProcedurModifier2", "05_ProcedureModifier3", "06_ProcedureModifier4", "07_ProcedureCodeDesc" }
                 .Select(sColumn => oAdjustment["SVD03_" + sColumn]));
             Assert.Equal("UN", oLine["CTP05_01_UnitMeasurementCode"]);
