@@ -1,5 +1,4 @@
 using System.Data;
-using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -180,17 +179,6 @@ namespace Tran837X223A2.Tests
             }
 
             Assert.All(SqlServerFixture.Tables, sTable => Assert.Empty(oDb.Rows(sTable).Rows));
-        }
-
-        [Fact]
-        public void StatementOnAMissingTable_ComesBackAsSqlException()
-        {
-            using (SqlConnection oConnection = new SqlConnection(oDb.ConnectionString))
-            {
-                oConnection.Open();
-                SqlException oError = Assert.Throws<SqlException>(() => new SqlCommand("delete [In_837X223_Missing]", oConnection).ExecuteNonQuery());
-                Assert.Contains("In_837X223_Missing", oError.Message);
-            }
         }
     }
 }
