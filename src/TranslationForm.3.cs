@@ -238,56 +238,60 @@ namespace Tran837X223A2
             SqlDataAdapter da = new SqlDataAdapter();
             oConnection = new SqlConnection(sConnection);
             oConnection.Open();
-            // The order runs from service-line tables up through claims, subscribers and headers
-            // to the interchange table. If foreign keys link these tables, rows that point at a
-            // parent must go first, so keep this order.
-            String sCmd = "delete [In_837X223_ServiceLineAdj]";
-            da.DeleteCommand = new SqlCommand(sCmd, oConnection);
-            da.DeleteCommand.ExecuteNonQuery();
+            try
+            {
+                // The order runs from service-line tables up through claims, subscribers and headers
+                // to the interchange table. If foreign keys link these tables, rows that point at a
+                // parent must go first, so keep this order.
+                String sCmd = "delete [In_837X223_ServiceLineAdj]";
+                da.DeleteCommand = new SqlCommand(sCmd, oConnection);
+                da.DeleteCommand.ExecuteNonQuery();
 
-            sCmd = "delete [In_837X223_ServiceLine]";
-            da.DeleteCommand = new SqlCommand(sCmd, oConnection);
-            da.DeleteCommand.ExecuteNonQuery();
+                sCmd = "delete [In_837X223_ServiceLine]";
+                da.DeleteCommand = new SqlCommand(sCmd, oConnection);
+                da.DeleteCommand.ExecuteNonQuery();
 
-            sCmd = "delete [In_837X223_OtherSubscriberInfo]";
-            da.DeleteCommand = new SqlCommand(sCmd, oConnection);
-            da.DeleteCommand.ExecuteNonQuery();
+                sCmd = "delete [In_837X223_OtherSubscriberInfo]";
+                da.DeleteCommand = new SqlCommand(sCmd, oConnection);
+                da.DeleteCommand.ExecuteNonQuery();
 
-            sCmd = "delete [In_837X223_Claims_HI]";
-            da.DeleteCommand = new SqlCommand(sCmd, oConnection);
-            da.DeleteCommand.ExecuteNonQuery();
+                sCmd = "delete [In_837X223_Claims_HI]";
+                da.DeleteCommand = new SqlCommand(sCmd, oConnection);
+                da.DeleteCommand.ExecuteNonQuery();
 
-            sCmd = "delete [In_837X223_Claims]";
-            da.DeleteCommand = new SqlCommand(sCmd, oConnection);
-            da.DeleteCommand.ExecuteNonQuery();
+                sCmd = "delete [In_837X223_Claims]";
+                da.DeleteCommand = new SqlCommand(sCmd, oConnection);
+                da.DeleteCommand.ExecuteNonQuery();
 
-            sCmd = "delete [In_837X223_Dependent]";
-            da.DeleteCommand = new SqlCommand(sCmd, oConnection);
-            da.DeleteCommand.ExecuteNonQuery();
+                sCmd = "delete [In_837X223_Dependent]";
+                da.DeleteCommand = new SqlCommand(sCmd, oConnection);
+                da.DeleteCommand.ExecuteNonQuery();
 
-            sCmd = "delete [In_837X223_Subscriber]";
-            da.DeleteCommand = new SqlCommand(sCmd, oConnection);
-            da.DeleteCommand.ExecuteNonQuery();
+                sCmd = "delete [In_837X223_Subscriber]";
+                da.DeleteCommand = new SqlCommand(sCmd, oConnection);
+                da.DeleteCommand.ExecuteNonQuery();
 
-            sCmd = "delete [In_837X223_InfoSource]";
-            da.DeleteCommand = new SqlCommand(sCmd, oConnection);
-            da.DeleteCommand.ExecuteNonQuery();
+                sCmd = "delete [In_837X223_InfoSource]";
+                da.DeleteCommand = new SqlCommand(sCmd, oConnection);
+                da.DeleteCommand.ExecuteNonQuery();
 
-            sCmd = "delete [In_837X223_Header]";
-            da.DeleteCommand = new SqlCommand(sCmd, oConnection);
-            da.DeleteCommand.ExecuteNonQuery();
+                sCmd = "delete [In_837X223_Header]";
+                da.DeleteCommand = new SqlCommand(sCmd, oConnection);
+                da.DeleteCommand.ExecuteNonQuery();
 
-            sCmd = "delete[FunctionalGroupInbound]";
-            da.DeleteCommand = new SqlCommand(sCmd, oConnection);
-            da.DeleteCommand.ExecuteNonQuery();
+                sCmd = "delete[FunctionalGroupInbound]";
+                da.DeleteCommand = new SqlCommand(sCmd, oConnection);
+                da.DeleteCommand.ExecuteNonQuery();
 
-            sCmd = "delete [InterchangeInbound]";
-            da.DeleteCommand = new SqlCommand(sCmd, oConnection);
-            da.DeleteCommand.ExecuteNonQuery();
-
-
-            da.Dispose();
-            oConnection.Close();
+                sCmd = "delete [InterchangeInbound]";
+                da.DeleteCommand = new SqlCommand(sCmd, oConnection);
+                da.DeleteCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                da.Dispose();
+                oConnection.Close();
+            }
 
             MessageBox.Show("Done");
         }
