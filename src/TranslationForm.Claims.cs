@@ -20,12 +20,10 @@ namespace Tran837X223A2
         private void Proc_2300_Claim(ref ediDataSegment oSegment, string sConnection)
         {
             string sSegID;
-            string sLoopSection;
             string sLoopID;
             string sSQL;
             string sQlfr;
             sSegID = oSegment.ID;
-            sLoopSection = oSegment.LoopSection;
             sLoopID = oSegment.LoopID;
             sQlfr = "";
             sSQL = "";

@@ -56,7 +56,6 @@ namespace Tran837X223A2
                 while (!(oSegment == null))
                 {
                     sSegID = oSegment.ID;
-                    sSegLoopID = oSegment.LoopSection;
                     sSegLoopID = oSegment.LoopID;
                     // Area 0 holds the interchange and group envelope, area 1 the transaction header,
                     // and area 2 the hierarchical detail. Segments in any other area are skipped here.

@@ -1,6 +1,6 @@
 // Stand-in for the EDI library's ediDataSegment (Edidev.FrameworkEDIx64), which cannot be had here.
 // One segment of the file: its ID, its elements and composite parts, and where it stands in the
-// 837 institutional (005010X223A2) layout (Area, LoopID, LoopSection).
+// 837 institutional (005010X223A2) layout (Area, LoopID).
 namespace Edidev.FrameworkEDIx64
 {
     public class ediDataSegment
@@ -19,9 +19,6 @@ namespace Edidev.FrameworkEDIx64
 
         /// <summary>The innermost loop the segment stands in, "" outside loops.</summary>
         public string LoopID { get; internal set; }
-
-        /// <summary>The enclosing loop IDs, outermost first, joined by ";".</summary>
-        public string LoopSection { get; internal set; }
 
         /// <summary>0 envelope, 1 transaction header, 2 hierarchical detail, 3 SE.</summary>
         public int Area { get; internal set; }

@@ -43,7 +43,6 @@ namespace Edidev.FrameworkEDIx64
             }
             oSegment.Area = nArea;
             oSegment.LoopID = oOpen.Count > 0 ? oOpen[oOpen.Count - 1] : "";
-            oSegment.LoopSection = string.Join(";", oOpen);
         }
 
         // A segment opens a loop when it triggers a child of the current loop or of one of its
