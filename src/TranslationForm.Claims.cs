@@ -554,9 +554,8 @@ namespace Tran837X223A2
                         // segment.
                         sQlfr = oSegment.get_DataElementValue(1, 1);
                         // ABK and BK both mark a principal diagnosis. Its first composite goes
-                        // into the claim row itself. The `|` evaluates both comparisons; with two
-                        // string comparisons the result is the same as `||`.
-                        if (sQlfr == "ABK" | sQlfr == "BK")
+                        // into the claim row itself.
+                        if (sQlfr == "ABK" || sQlfr == "BK")
                         {
                             sSQL = @"UPDATE [In_837X223_Claims] SET HI01_01_PrincipalDiagnosisQlfr = @HI01_01_PrincipalDiagnosisQlfr, 
                             HI01_02_PrincipalDiagnosisCode = @HI01_02_PrincipalDiagnosisCode, HI01_09_YesNoResponseCode = @HI01_09_YesNoResponseCode

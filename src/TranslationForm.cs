@@ -53,7 +53,7 @@ namespace Tran837X223A2
 
                 ediDataSegment oSegment = oEdiDoc.FirstDataSegment;
                 // The loop ends when Next() yields null after the last segment.
-                while (!(oSegment == null))
+                while (oSegment != null)
                 {
                     sSegID = oSegment.ID;
                     sSegLoopID = oSegment.LoopID;
